@@ -1,0 +1,7 @@
+namespace BlazorApp1.Components
+{
+    public class Item
+    {
+        public string DisplayName { get; set; }
+    }
+}
